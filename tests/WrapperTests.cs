@@ -108,7 +108,7 @@ namespace AxSYNCTRLLib.Tests
             {
                 int touchX = control.get_TouchX(point[0]);
                 int touchY = control.get_TouchY(point[1]);
-                Assert.Equal(point[0] * 7.5, touchX, 0);
+                Assert.Equal(point[0] * 6000.0 / 800, touchX, 0);
                 Assert.Equal(point[1] * 4000.0 / 600, touchY, 0);
                 Assert.Equal(point[0], control.get_PixelX(touchX));
                 Assert.Equal(point[1], control.get_PixelY(touchY));
