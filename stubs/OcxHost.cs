@@ -11,15 +11,8 @@ namespace SYNCTRLLib
     {
         public static void Attach(AxHost control, object ocx)
         {
-            for (System.Type type = control.GetType(); (type != null); type = type.BaseType)
-            {
-                FieldInfo field = type.GetField("ocx", (BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
-                if ((field != null))
-                {
-                    field.SetValue(control, ocx);
-                    return;
-                }
-            }
+            FieldInfo field = control.GetType().GetField("ocx", (BindingFlags.Instance | BindingFlags.NonPublic));
+            field.SetValue(control, ocx);
         }
     }
 }
