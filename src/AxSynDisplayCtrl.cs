@@ -21,7 +21,7 @@ namespace AxSYNCTRLLib
         private SYNCTRLLib.ISynDisplayCtrl ocx;
         private AxSynDisplayCtrlEventMulticaster eventMulticaster;
         private AxHost.ConnectionPointCookie cookie;
-        private _ISynDisplayCtrlEvents_OnMessageEventHandler On_OnMessageEvent;
+        private _ISynDisplayCtrlEvents_OnMessageEventHandler OnOnMessageEvent;
         
         /// <summary>
         /// Must match the CLSID in the attribute above; AxHost creates the COM object from this
@@ -42,11 +42,11 @@ namespace AxSYNCTRLLib
                 _ISynDisplayCtrlEvents_OnMessageEventHandler existingHandler;
                 do 
                 {
-                    existingHandler = this.On_OnMessageEvent;
+                    existingHandler = this.OnOnMessageEvent;
                     handler = (_ISynDisplayCtrlEvents_OnMessageEventHandler)System.Delegate.Combine(existingHandler, value);
                 }
                     while ((object)existingHandler != 
-                        (object)System.Threading.Interlocked.CompareExchange(ref this.On_OnMessageEvent, handler, existingHandler));
+                        (object)System.Threading.Interlocked.CompareExchange(ref this.OnOnMessageEvent, handler, existingHandler));
                     }
             // Mirrors add. Removing a handler that was never added leaves the list as it is, and
             // removing the last one sets the field to null.
@@ -55,11 +55,11 @@ namespace AxSYNCTRLLib
                 _ISynDisplayCtrlEvents_OnMessageEventHandler existingHandler;
                 do 
                 {
-                    existingHandler = this.On_OnMessageEvent;
+                    existingHandler = this.OnOnMessageEvent;
                     handler = (_ISynDisplayCtrlEvents_OnMessageEventHandler)System.Delegate.Remove(existingHandler, value);
                 }
                     while ((object)existingHandler != 
-                        (object)System.Threading.Interlocked.CompareExchange(ref this.On_OnMessageEvent, handler, existingHandler));
+                        (object)System.Threading.Interlocked.CompareExchange(ref this.OnOnMessageEvent, handler, existingHandler));
             }
         }
         
@@ -240,9 +240,9 @@ namespace AxSYNCTRLLib
         /// </summary>
         internal void RaiseOnOnMessage(object sender, _ISynDisplayCtrlEvents_OnMessageEvent e)
         {
-            if ((this.On_OnMessageEvent != null))
+            if ((this.OnOnMessageEvent != null))
             {
-                this.On_OnMessageEvent(sender, e);
+                this.OnOnMessageEvent(sender, e);
             }
         }
     }
